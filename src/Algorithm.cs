@@ -1,0 +1,328 @@
+namespace СityDelivery
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Класс, отвечающий за вычисление кратчайшего пути и составление графика.
+    /// </summary>
+    class Algorithm
+    {
+        /// <summary>
+        /// Shop points in the order they are visited; filled by GetOrderList and kept across calls.
+        /// </summary>
+        private List<int> orderList = new List<int>();
+
+        /// <summary>
+        /// Shops still to visit. GetOrderList removes one per call, so fillRemainList must fill
+        /// this first.
+        /// </summary>
+        private List<int> remain = new List<int>();
+
+        /// <summary>
+        /// Shop records in the same order as orderList, so index i of both describes the same stop.
+        /// </summary>
+        private List<Data.shopsInfo> orderWeights = new List<Data.shopsInfo>();
+
+        /// <summary>
+        /// Заполнение списка необходимого для посещения.
+        /// </summary>
+        public void fillRemainList()
+        {
+            // Appends without clearing, so a second call adds every shop again.
+            for (int i = 0; i < Data.Shops.Count; i++)
+            {
+                this.remain.Add(Data.Shops[i]);
+            }
+        }
+
+        /// <summary>
+        /// Получение кратчайших путей из матрицы смежности.
+        /// </summary>
+        /// <param name="connectivityMatrix">Матрица смежности.</param>
+        /// <returns>Возвращает матрицу кратчайших путей.</returns>
+        /// <exception cref="System.Exception">Исключение для обработки ошибок.</exception>
+        public float[,] GetShortPaths(float[,] connectivityMatrix)
+        {
+            // The matrix is taken as square and its side is recovered from the cell count; 400
+            // cells give 20.
+            int size = (int)Math.Sqrt(connectivityMatrix.Length);
+            float[,] paths = new float[size, size];
+            for (int y = 0; y < size; y++)
+            {
+                for (int x = 0; x < size; x++)
+                {
+                    paths[y, x] = Data.ConnectivityMatrix[y, x];
+                    // A zero cell means no direct street between the crossroads. Infinity keeps it
+                    // from winning any Math.Min below.
+                    if (paths[y, x] == 0)
+                    {
+                        paths[y, x] = float.PositiveInfinity;
+                    }
+                }
+            }
+
+            // Floyd–Warshall. The intermediate point i must be the outermost loop, or paths
+            // through several points are missed. Example: x to i is 3 and i to y is 4, so a direct
+            // 10 becomes 7.
+            for (int i = 0; i < size; i++)
+            {
+                for (int x = 0; x < size; x++)
+                {
+                    for (int y = 0; y < size; y++)
+                    {
+                        // Diagonal cells hold -1 and are left untouched by this check.
+                        if (paths[x, y] >= 0)
+                        {
+                            paths[x, y] = Math.Min(paths[x, y], paths[x, i] + paths[i, y]);
+                        }
+                    }
+                }
+            }
+
+            return paths;
+        }
+
+        /// <summary>
+        /// Составление списка порядка точек для посещения по кратчайшему пути.
+        /// </summary>
+        /// <param name="lastShop">Последняя посещенная точка.</param>
+        /// <returns>Возвращает список порядка точек для посещения по кратчайшему пути.</returns>
+        public List<int> GetOrderList(int lastShop)
+        {
+            // If no shop is closer than infinity, point 0 and index 0 are taken.
+            int temp = 0, index = 0;
+            float shortestPath = float.PositiveInfinity;
+            for (int i = 0; i < this.remain.Count; i++)
+            {
+                if (Data.paths[lastShop, Data.Shops[i]] < shortestPath && Data.Shops[i] != lastShop)
+                {
+                    shortestPath = Data.paths[lastShop, Data.Shops[i]];
+                    temp = Data.Shops[i];
+                    index = i;
+                }
+            }
+
+            lastShop = temp;
+
+            // Throws ArgumentOutOfRangeException if remain is empty when called. Each call removes
+            // one entry, so the recursion ends once remain is used up.
+            this.remain.RemoveAt(index);
+
+            this.orderList.Add(lastShop);
+            // Keeps the shop record aligned with orderList so MakeShedule can pair order[i] with
+            // shopsInfoList[i].
+            this.orderWeights.Add(Data.shopsInfoList[index]);
+            if (remain.Count != 0)
+            {
+                this.GetOrderList(lastShop);
+            }
+
+            // Runs on every return of the recursion and stores the same list each time.
+            Data.shopsInfoList = this.orderWeights;
+
+            return this.orderList;
+        }
+
+        /// <summary>
+        /// Формирование графика выполнения доставки товаров.
+        /// </summary>
+        /// <param name="order">Порядок посещения точек.</param>
+        /// <param name="prevShop">Предыдущая точка.</param>
+        public void MakeShedule(List<int> order, int prevShop = -1)
+        {
+            int start = 0, finish = 0; // Начальное и конечное время.
+            float length = 0; // Общая длина пути.
+            string start_point = null, finish_point = null; // Начальная и конечная точка. 
+
+            Data.pathList.Clear(); // Обнуление данных о точках посещения до составления графика.
+            float timeStamp = Data.startTime; // Начальное время.
+            float timeExtra = 0; // Время, которое является остатном после выгрузки, которое нужно компенсировать.
+
+            Data.pathList.Clear();
+
+            for (int i = 0; i < order.Count; i++)
+            {
+                float timeWeight;
+
+                Data.shopsInfo shopsInfo = Data.shopsInfoList[i];
+                timeWeight = shopsInfo.ShopWeight; // Вес товаров для магазина.
+                int j = 0;
+                do
+                {
+                    // Load for this trip: the capacity left over from the previous shop if any,
+                    // otherwise a full Data.weightRestriction.
+                    float weightRestrictionRevive = (timeExtra != 0) ? timeExtra : Data.weightRestriction;
+
+                    // Leftover load means the truck comes straight from the previous shop, not
+                    // from the warehouse. timeExtra is 0 at i == 0, so order[i - 1] exists here.
+                    if (timeExtra > 0)
+                    {
+                        start = (int)timeStamp;
+                        // Travel time in minutes is distance / speed * 1000 / 60; 6 / 40 * 1000 /
+                        // 60 = 2.5. timeStamp keeps the fraction, while start and finish are
+                        // truncated to 2.
+                        timeStamp += Data.paths[order[i - 1], order[i]] / Data.speed * 1000 / 60;
+                        length = Data.paths[order[i - 1], order[i]];
+                        finish = (int)timeStamp;
+                        for (int y = 0; y < Data.Shops.Count; y++)
+                        {
+                            int temp = Data.Shops[y];
+                            if (temp == order[i])
+                            {
+                                finish_point = "Магазин на пересечении улиц: " + Data.nodesList[temp].StreetArray[0] + " и " + Data.nodesList[temp].StreetArray[1];
+                            }
+                            if (temp == order[i - 1])
+                            {
+                                start_point = "Магазин на пересечении улиц: " + Data.nodesList[temp].StreetArray[0] + " и " + Data.nodesList[temp].StreetArray[1];
+                            }
+                        }
+
+                        Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
+
+                        // The leftover did not cover this shop. All of it is unloaded and the
+                        // truck returns to the warehouse for the rest.
+                        if (timeWeight - timeExtra > 0)
+                        {
+                            timeWeight -= timeExtra;
+
+                            start = (int)timeStamp;
+                            for (int y = 0; y < Data.Shops.Count; y++)
+                            {
+                                int temp = Data.Shops[y];
+                                if (temp == order[i])
+                                {
+                                    start_point = "Магазин на пересечении улиц: " + Data.nodesList[temp].StreetArray[0] + " и " + Data.nodesList[temp].StreetArray[1];
+                                    break;
+                                }
+                            }
+
+                            finish_point = "Склад";
+                            length = Data.paths[Data.warehouse, order[i]];
+
+                            timeStamp += Data.paths[Data.warehouse, order[i]] / Data.speed * 1000 / 60; // минуты
+                            finish = (int)timeStamp;
+
+                            timeExtra = 0;
+                            j++;
+
+                            Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
+                        }
+                        else
+                        {
+                            // The leftover covered the shop, and what remains is carried on to the
+                            // next shop.
+                            timeExtra -= timeWeight;
+                            timeWeight = 0;
+                        }
+                    }
+                    else
+                    {
+                        timeStamp += 30; // время для выгрузки товаров минус конец доставки
+                        // на момент остановки в магазине время уже прошло
+                        start = (int)timeStamp;
+                        timeStamp += Data.paths[Data.warehouse, order[i]] / Data.speed * 1000 / 60; // минуты, время доставки
+                        finish = (int)timeStamp;
+                        start_point = "Склад";
+
+                        length = Data.paths[Data.warehouse, order[i]];
+                        for (int y = 0; y < Data.Shops.Count; y++)
+                        {
+                            int temp = Data.Shops[y];
+                            if (temp == order[i])
+                            {
+                                finish_point = ("Магазин на пересечении улиц: " + Data.nodesList[temp].StreetArray[0]) + (" и " + Data.nodesList[temp].StreetArray[1]);
+                                break;
+                            }
+                        }
+
+                        // Example with capacity 500: a shop needing 700 gets 500 now and 200 on
+                        // the next pass. A shop needing 200 leaves 300 in timeExtra.
+                        if (timeWeight - weightRestrictionRevive > 0)
+                        {
+                            timeWeight -= weightRestrictionRevive;
+                            timeExtra = 0;
+                        }
+                        else
+                        {
+                            timeExtra = weightRestrictionRevive - timeWeight;
+                            timeWeight = 0; // время и вес на складе заканчивается
+                        }
+
+                        Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
+
+                        timeStamp += 30; // разгрузка в магазине
+                        // With load still on board the truck skips the return and goes on to the
+                        // next shop. An exact match leaves 0 and the truck returns.
+                        if (timeExtra <= 0)
+                        {
+                            start = (int)timeStamp;
+                            length = Data.paths[order[i], Data.warehouse];
+                            timeStamp += Data.paths[order[i], Data.warehouse] / Data.speed * 1000 / 60; // минуты, время доставки
+                            finish = (int)timeStamp;
+
+                            finish_point = "Склад";
+                            for (int y = 0; y < Data.Shops.Count; y++)
+                            {
+                                int temp = Data.Shops[y];
+                                if (temp == order[i])
+                                {
+                                    start_point = "Магазин на пересечении улиц: " + Data.nodesList[temp].StreetArray[0] + " и " + Data.nodesList[temp].StreetArray[1];
+                                    break;
+                                }
+                            }
+
+                            Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
+                        }
+
+                        j++;
+                    }
+                }
+                while (timeWeight > 0);
+
+                // Checked after all trips for this shop, including the return. The first shop has
+                // no earlier one to swap with, so a miss there ends the search.
+                if (timeStamp > Data.shopsInfoList[i].ShopTime && i == 0)
+                {
+                    System.Windows.Forms.MessageBox.Show("Нет решения (в один из магазинов никак не успеть)", "Неудача");
+                    return;
+                }
+                else
+                {
+                    if (timeStamp > Data.shopsInfoList[i].ShopTime)
+                    {
+                        // A late shop is swapped with the previous one in both order and
+                        // shopsInfoList, and the schedule is rebuilt from the start. prevShop
+                        // marks the moved shop, so a second miss at the same place stops the
+                        // retries.
+                        if (order[i] != prevShop)
+                        {
+                            float temp = order[i];
+                            order[i] = order[i - 1];
+                            order[i - 1] = (int)temp;
+
+                            Data.shopsInfo shopsChange = Data.shopsInfoList[i];
+                            Data.shopsInfoList[i] = Data.shopsInfoList[i - 1];
+                            Data.shopsInfoList[i - 1] = shopsChange;
+
+                            prevShop = order[i];
+
+                            this.MakeShedule(order, prevShop);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Нет решения (невозможно составить график)", "Неудача");
+
+                            // Leaves no partial schedule behind after a failure.
+                            Data.pathList.Clear();
+                            return;
+                        }
+                    }
+                }
+            }
+            return;
+        }
+    }
+}
