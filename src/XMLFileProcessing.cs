@@ -49,6 +49,10 @@ namespace СityDelivery
 
             int count = -1;
 
+            // Assigns the list object before the scan, so Data.checkIfRepeat looks only at this
+            // map's crossroads and Data.nodesList also sees later additions.
+            Data.nodesList = this.nodesListTemp;
+
             foreach (XmlNode node in nodes)
             {
                 count++;
@@ -130,10 +134,6 @@ namespace СityDelivery
                 }
 
                 ways.Clear();
-
-                // Assigns the same list object each time, so Data.nodesList also sees later
-                // additions.
-                Data.nodesList = this.nodesListTemp;
             }
         }
 
