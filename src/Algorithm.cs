@@ -73,8 +73,8 @@ namespace СityDelivery
                 {
                     for (int y = 0; y < size; y++)
                     {
-                        // Diagonal cells hold -1 and are left untouched by this check.
-                        if (paths[x, y] >= 0)
+                        // Diagonal cells hold -1: they are neither changed nor taken as a leg.
+                        if (paths[x, y] >= 0 && paths[x, i] >= 0 && paths[i, y] >= 0)
                         {
                             paths[x, y] = Math.Min(paths[x, y], paths[x, i] + paths[i, y]);
                         }
@@ -97,10 +97,10 @@ namespace СityDelivery
             float shortestPath = float.PositiveInfinity;
             for (int i = 0; i < this.remain.Count; i++)
             {
-                if (Data.paths[lastShop, Data.Shops[i]] < shortestPath && Data.Shops[i] != lastShop)
+                if (Data.paths[lastShop, this.remain[i]] < shortestPath && this.remain[i] != lastShop)
                 {
-                    shortestPath = Data.paths[lastShop, Data.Shops[i]];
-                    temp = Data.Shops[i];
+                    shortestPath = Data.paths[lastShop, this.remain[i]];
+                    temp = this.remain[i];
                     index = i;
                 }
             }
@@ -112,9 +112,9 @@ namespace СityDelivery
             this.remain.RemoveAt(index);
 
             this.orderList.Add(lastShop);
-            // Keeps the shop record aligned with orderList so MakeShedule can pair order[i] with
-            // shopsInfoList[i].
-            this.orderWeights.Add(Data.shopsInfoList[index]);
+            // Keeps the chosen shop's record aligned with orderList so MakeShedule can pair
+            // order[i] with shopsInfoList[i].
+            this.orderWeights.Add(Data.shopsInfoList.Find(shop => shop.ShopId == lastShop));
             if (remain.Count != 0)
             {
                 this.GetOrderList(lastShop);
@@ -161,10 +161,10 @@ namespace СityDelivery
                     if (timeExtra > 0)
                     {
                         start = (int)timeStamp;
-                        // Travel time in minutes is distance / speed * 1000 / 60; 6 / 40 * 1000 /
-                        // 60 = 2.5. timeStamp keeps the fraction, while start and finish are
-                        // truncated to 2.
-                        timeStamp += Data.paths[order[i - 1], order[i]] / Data.speed * 1000 / 60;
+                        // Travel time in minutes is metres / (km/h) * 60 / 1000; 1250 / 40 * 60 /
+                        // 1000 = 1.875. timeStamp keeps the fraction, while start and finish are
+                        // truncated to 1.
+                        timeStamp += Data.paths[order[i - 1], order[i]] / Data.speed * 60 / 1000;
                         length = Data.paths[order[i - 1], order[i]];
                         finish = (int)timeStamp;
                         for (int y = 0; y < Data.Shops.Count; y++)
@@ -202,7 +202,7 @@ namespace СityDelivery
                             finish_point = "Склад";
                             length = Data.paths[Data.warehouse, order[i]];
 
-                            timeStamp += Data.paths[Data.warehouse, order[i]] / Data.speed * 1000 / 60; // минуты
+                            timeStamp += Data.paths[Data.warehouse, order[i]] / Data.speed * 60 / 1000; // минуты
                             finish = (int)timeStamp;
 
                             timeExtra = 0;
@@ -223,7 +223,7 @@ namespace СityDelivery
                         timeStamp += 30; // время для выгрузки товаров минус конец доставки
                         // на момент остановки в магазине время уже прошло
                         start = (int)timeStamp;
-                        timeStamp += Data.paths[Data.warehouse, order[i]] / Data.speed * 1000 / 60; // минуты, время доставки
+                        timeStamp += Data.paths[Data.warehouse, order[i]] / Data.speed * 60 / 1000; // минуты, время доставки
                         finish = (int)timeStamp;
                         start_point = "Склад";
 
@@ -260,7 +260,7 @@ namespace СityDelivery
                         {
                             start = (int)timeStamp;
                             length = Data.paths[order[i], Data.warehouse];
-                            timeStamp += Data.paths[order[i], Data.warehouse] / Data.speed * 1000 / 60; // минуты, время доставки
+                            timeStamp += Data.paths[order[i], Data.warehouse] / Data.speed * 60 / 1000; // минуты, время доставки
                             finish = (int)timeStamp;
 
                             finish_point = "Склад";
@@ -310,6 +310,7 @@ namespace СityDelivery
                             prevShop = order[i];
 
                             this.MakeShedule(order, prevShop);
+                            return;
                         }
                         else
                         {
