@@ -48,7 +48,7 @@ namespace СityDelivery.Tests
             Data.weightRestriction = 500;
             Data.shopsInfoList = new List<Data.shopsInfo> { new Data.shopsInfo(3, 700, 1440), new Data.shopsInfo(1, 100, 1440) };
 
-            new Algorithm().MakeShedule(new List<int> { 3, 1 });
+            Assert.Null(Sample.CloseMessageBox(() => new Algorithm().MakeShedule(new List<int> { 3, 1 })));
 
             // 1113 м при 60 км/ч — 1,1 минуты, погрузка и разгрузка по 30 минут.
             Assert.Equal(
@@ -66,7 +66,7 @@ namespace СityDelivery.Tests
             Data.shopsInfoList = new List<Data.shopsInfo> { new Data.shopsInfo(3, 500, 1440), new Data.shopsInfo(5, 500, 560), new Data.shopsInfo(1, 500, 1440) };
             List<int> order = new List<int> { 3, 5, 1 };
 
-            new Algorithm().MakeShedule(order);
+            Assert.Null(Sample.CloseMessageBox(() => new Algorithm().MakeShedule(order)));
 
             Assert.Equal(new[] { 5, 3, 1 }, order);
             Assert.Equal(new[] { Shop5, Warehouse, Shop3, Warehouse, Shop1, Warehouse }, Data.pathList.Select(path => path.PlaceTo));

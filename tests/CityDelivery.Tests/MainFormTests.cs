@@ -29,21 +29,9 @@ namespace СityDelivery.Tests
         [Fact]
         public void ScheduleButton_ShowsDeliveryTable()
         {
-            using (MainForm form = new MainForm())
+            using (MainForm form = FilledForm("40"))
             {
-                form.Show();
-                form.LoadMap(Sample.Path);
-                form.Controls["textBoxSpeed"].Text = "40";
-                form.Controls["textBoxCapacity"].Text = "500";
-                DataGridView shops = (DataGridView)form.Controls["dataGridViewShops"];
-                string[] weights = { "150", "300", "50" };
-                for (int k = 0; k < 3; k++)
-                {
-                    shops.Rows[k].Cells[2].Value = weights[k];
-                    shops.Rows[k].Cells[3].Value = "12:00";
-                }
-
-                ((Button)form.Controls["buttonSchedule"]).PerformClick();
+                Assert.Null(Sample.CloseMessageBox(((Button)form.Controls["buttonSchedule"]).PerformClick));
 
                 Assert.Equal(
                     new[]
@@ -59,17 +47,34 @@ namespace СityDelivery.Tests
         [Fact]
         public void ScheduleButton_RefusesEmptySpeed()
         {
-            using (MainForm form = new MainForm())
+            using (MainForm form = FilledForm(string.Empty))
             {
-                form.Show();
-                form.LoadMap(Sample.Path);
-                form.Controls["textBoxCapacity"].Text = "500";
-
                 string caption = Sample.CloseMessageBox(((Button)form.Controls["buttonSchedule"]).PerformClick);
 
                 Assert.Equal("Ошибка", caption);
                 Assert.Empty(Rows(form, "dataGridViewSchedule"));
             }
+        }
+
+        /// <summary>
+        /// Окно с открытым примером карты, заполненными скоростью, грузоподъемностью и магазинами.
+        /// </summary>
+        private static MainForm FilledForm(string speed)
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            form.LoadMap(Sample.Path);
+            form.Controls["textBoxSpeed"].Text = speed;
+            form.Controls["textBoxCapacity"].Text = "500";
+            DataGridView shops = (DataGridView)form.Controls["dataGridViewShops"];
+            string[] weights = { "150", "300", "50" };
+            for (int k = 0; k < 3; k++)
+            {
+                shops.Rows[k].Cells[2].Value = weights[k];
+                shops.Rows[k].Cells[3].Value = "12:00";
+            }
+
+            return form;
         }
 
         private static object[][] Rows(Form form, string grid)
