@@ -92,7 +92,7 @@ namespace СityDelivery
             this.dataGridViewShops.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.columnStreet1, this.columnStreet2, this.columnWeight, this.columnDeadline });
             this.dataGridViewShops.Location = new System.Drawing.Point(12, 50);
             this.dataGridViewShops.Name = "dataGridViewShops";
-            this.dataGridViewShops.Size = new System.Drawing.Size(760, 150);
+            this.dataGridViewShops.Size = new System.Drawing.Size(960, 150);
             this.columnStreet1.HeaderText = "Улица";
             this.columnStreet1.ReadOnly = true;
             this.columnStreet2.HeaderText = "Улица";
@@ -134,21 +134,21 @@ namespace СityDelivery
             this.dataGridViewSchedule.Location = new System.Drawing.Point(12, 280);
             this.dataGridViewSchedule.Name = "dataGridViewSchedule";
             this.dataGridViewSchedule.ReadOnly = true;
-            this.dataGridViewSchedule.Size = new System.Drawing.Size(760, 270);
-            this.columnTimeFrom.FillWeight = 40;
+            this.dataGridViewSchedule.Size = new System.Drawing.Size(960, 270);
+            this.columnTimeFrom.FillWeight = 25;
             this.columnTimeFrom.HeaderText = "Отправление";
-            this.columnTimeTo.FillWeight = 40;
+            this.columnTimeTo.FillWeight = 25;
             this.columnTimeTo.HeaderText = "Прибытие";
             this.columnPlaceFrom.HeaderText = "Откуда";
             this.columnPlaceTo.HeaderText = "Куда";
-            this.columnDistance.FillWeight = 40;
+            this.columnDistance.FillWeight = 25;
             this.columnDistance.HeaderText = "Расстояние, м";
 
             // openFileDialog
             this.openFileDialog.Filter = "Карты OpenStreetMap (*.osm;*.xml)|*.osm;*.xml";
 
             // MainForm
-            this.ClientSize = new System.Drawing.Size(784, 562);
+            this.ClientSize = new System.Drawing.Size(984, 562);
             this.Controls.Add(this.buttonOpen);
             this.Controls.Add(this.labelMap);
             this.Controls.Add(this.dataGridViewShops);
