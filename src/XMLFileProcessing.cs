@@ -46,6 +46,9 @@ namespace СityDelivery
             List<string> ways = new List<string>();
 
             this.crossroadsAmount = 0;
+            this.nodesListTemp.Clear();
+            this.cityStreets.Clear();
+            this.streetPoints.Clear();
 
             int count = -1;
 

@@ -1,6 +1,7 @@
 namespace СityDelivery.Tests
 {
     using System.IO;
+    using System.Xml;
     using Xunit;
 
     /// <summary>
@@ -37,6 +38,13 @@ namespace СityDelivery.Tests
             Assert.Equal(5, Data.nodesList[4].NodeId);
             Assert.Equal(55.76, Data.nodesList[4].NodeLat);
             Assert.Equal(37.62, Data.nodesList[4].NodeLon);
+
+            // Повторный просмотр тем же объектом не оставляет перекрестков прежней карты.
+            XmlDocument empty = new XmlDocument();
+            empty.LoadXml("<osm />");
+            processing.StartFileScanning(empty);
+
+            Assert.Empty(Data.nodesList);
         }
 
         [Fact]
