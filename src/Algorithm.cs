@@ -145,11 +145,7 @@ namespace СityDelivery
 
             for (int i = 0; i < order.Count; i++)
             {
-                float timeWeight;
-
-                Data.shopsInfo shopsInfo = Data.shopsInfoList[i];
-                timeWeight = shopsInfo.ShopWeight; // Вес товаров для магазина.
-                int j = 0;
+                float timeWeight = Data.shopsInfoList[i].ShopWeight; // Вес товаров для магазина.
                 do
                 {
                     // Load for this trip: the capacity left over from the previous shop if any,
@@ -206,7 +202,6 @@ namespace СityDelivery
                             finish = (int)timeStamp;
 
                             timeExtra = 0;
-                            j++;
 
                             Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
                         }
@@ -220,7 +215,7 @@ namespace СityDelivery
                     }
                     else
                     {
-                        timeStamp += 30; // время для выгрузки товаров минус конец доставки
+                        timeStamp += Data.loadTime; // время для выгрузки товаров минус конец доставки
                         // на момент остановки в магазине время уже прошло
                         start = (int)timeStamp;
                         timeStamp += Data.paths[Data.warehouse, order[i]] / Data.speed * 60 / 1000; // минуты, время доставки
@@ -253,7 +248,7 @@ namespace СityDelivery
 
                         Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
 
-                        timeStamp += 30; // разгрузка в магазине
+                        timeStamp += Data.loadTime; // разгрузка в магазине
                         // With load still on board the truck skips the return and goes on to the
                         // next shop. An exact match leaves 0 and the truck returns.
                         if (timeExtra <= 0)
@@ -276,8 +271,6 @@ namespace СityDelivery
 
                             Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
                         }
-
-                        j++;
                     }
                 }
                 while (timeWeight > 0);
@@ -299,9 +292,9 @@ namespace СityDelivery
                         // retries.
                         if (order[i] != prevShop)
                         {
-                            float temp = order[i];
+                            int temp = order[i];
                             order[i] = order[i - 1];
-                            order[i - 1] = (int)temp;
+                            order[i - 1] = temp;
 
                             Data.shopsInfo shopsChange = Data.shopsInfoList[i];
                             Data.shopsInfoList[i] = Data.shopsInfoList[i - 1];
