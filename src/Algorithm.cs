@@ -93,19 +93,19 @@ namespace СityDelivery
         public List<int> GetOrderList(int lastShop)
         {
             // If no shop is closer than infinity, point 0 and index 0 are taken.
-            int temp = 0, index = 0;
+            int nearestShop = 0, index = 0;
             float shortestPath = float.PositiveInfinity;
             for (int i = 0; i < this.remain.Count; i++)
             {
                 if (Data.paths[lastShop, this.remain[i]] < shortestPath && this.remain[i] != lastShop)
                 {
                     shortestPath = Data.paths[lastShop, this.remain[i]];
-                    temp = this.remain[i];
+                    nearestShop = this.remain[i];
                     index = i;
                 }
             }
 
-            lastShop = temp;
+            lastShop = nearestShop;
 
             // Throws ArgumentOutOfRangeException if remain is empty when called. Each call removes
             // one entry, so the recursion ends once remain is used up.
@@ -139,22 +139,22 @@ namespace СityDelivery
 
             Data.pathList.Clear(); // Обнуление данных о точках посещения до составления графика.
             float timeStamp = Data.startTime; // Начальное время.
-            float timeExtra = 0; // Время, которое является остатном после выгрузки, которое нужно компенсировать.
+            float extraWeight = 0; // Вес, который остался в машине после выгрузки и едет в следующий магазин.
 
             Data.pathList.Clear();
 
             for (int i = 0; i < order.Count; i++)
             {
-                float timeWeight = Data.shopsInfoList[i].ShopWeight; // Вес товаров для магазина.
+                float weightLeft = Data.shopsInfoList[i].ShopWeight; // Вес товаров для магазина.
                 do
                 {
                     // Load for this trip: the capacity left over from the previous shop if any,
                     // otherwise a full Data.weightRestriction.
-                    float weightRestrictionRevive = (timeExtra != 0) ? timeExtra : Data.weightRestriction;
+                    float tripWeight = (extraWeight != 0) ? extraWeight : Data.weightRestriction;
 
                     // Leftover load means the truck comes straight from the previous shop, not
-                    // from the warehouse. timeExtra is 0 at i == 0, so order[i - 1] exists here.
-                    if (timeExtra > 0)
+                    // from the warehouse. extraWeight is 0 at i == 0, so order[i - 1] exists here.
+                    if (extraWeight > 0)
                     {
                         start = (int)timeStamp;
                         // Travel time in minutes is metres / (km/h) * 60 / 1000; 1250 / 40 * 60 /
@@ -180,9 +180,9 @@ namespace СityDelivery
 
                         // The leftover did not cover this shop. All of it is unloaded and the
                         // truck returns to the warehouse for the rest.
-                        if (timeWeight - timeExtra > 0)
+                        if (weightLeft - extraWeight > 0)
                         {
-                            timeWeight -= timeExtra;
+                            weightLeft -= extraWeight;
 
                             start = (int)timeStamp;
                             for (int y = 0; y < Data.Shops.Count; y++)
@@ -201,7 +201,7 @@ namespace СityDelivery
                             timeStamp += Data.paths[Data.warehouse, order[i]] / Data.speed * 60 / 1000; // минуты
                             finish = (int)timeStamp;
 
-                            timeExtra = 0;
+                            extraWeight = 0;
 
                             Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
                         }
@@ -209,8 +209,8 @@ namespace СityDelivery
                         {
                             // The leftover covered the shop, and what remains is carried on to the
                             // next shop.
-                            timeExtra -= timeWeight;
-                            timeWeight = 0;
+                            extraWeight -= weightLeft;
+                            weightLeft = 0;
                         }
                     }
                     else
@@ -234,16 +234,16 @@ namespace СityDelivery
                         }
 
                         // Example with capacity 500: a shop needing 700 gets 500 now and 200 on
-                        // the next pass. A shop needing 200 leaves 300 in timeExtra.
-                        if (timeWeight - weightRestrictionRevive > 0)
+                        // the next pass. A shop needing 200 leaves 300 in extraWeight.
+                        if (weightLeft - tripWeight > 0)
                         {
-                            timeWeight -= weightRestrictionRevive;
-                            timeExtra = 0;
+                            weightLeft -= tripWeight;
+                            extraWeight = 0;
                         }
                         else
                         {
-                            timeExtra = weightRestrictionRevive - timeWeight;
-                            timeWeight = 0; // время и вес на складе заканчивается
+                            extraWeight = tripWeight - weightLeft;
+                            weightLeft = 0; // время и вес на складе заканчивается
                         }
 
                         Data.pathList.Add(new Data.pathDescriptionStruct(start, finish, start_point, finish_point, length));
@@ -251,7 +251,7 @@ namespace СityDelivery
                         timeStamp += Data.loadTime; // разгрузка в магазине
                         // With load still on board the truck skips the return and goes on to the
                         // next shop. An exact match leaves 0 and the truck returns.
-                        if (timeExtra <= 0)
+                        if (extraWeight <= 0)
                         {
                             start = (int)timeStamp;
                             length = Data.paths[order[i], Data.warehouse];
@@ -273,7 +273,7 @@ namespace СityDelivery
                         }
                     }
                 }
-                while (timeWeight > 0);
+                while (weightLeft > 0);
 
                 // Checked after all trips for this shop, including the return. The first shop has
                 // no earlier one to swap with, so a miss there ends the search.
