@@ -50,16 +50,12 @@ namespace СityDelivery
             this.cityStreets.Clear();
             this.streetPoints.Clear();
 
-            int count = -1;
-
             // Assigns the list object before the scan, so Data.checkIfRepeat looks only at this
             // map's crossroads and Data.nodesList also sees later additions.
             Data.nodesList = this.nodesListTemp;
 
             foreach (XmlNode node in nodes)
             {
-                count++;
-
                 // Attribute positions are fixed. Position 0 is the id, and lat/lon sit at 7 and 8,
                 // or one slot later when attribute 1 is "modify".
                 string nodeId = node.Attributes[0].Value;
@@ -110,28 +106,28 @@ namespace СityDelivery
                 {
                     if (!Data.checkIfRepeat(Convert.ToDouble(nodeId)))
                     {
-                        string tempArr = ways[0];
+                        string streetNames = ways[0];
                         for (int i = 1; i < ways.Count; i++)
                         {
                             // Names are joined with "%" into one string, such as "A%B".
-                            tempArr += "%" + ways[i];
+                            streetNames += "%" + ways[i];
                         }
 
-                        this.nodesListTemp.Add(new Data.NodesStruct(Convert.ToDouble(nodeId), nodeLat, nodeLon, tempArr));
+                        this.nodesListTemp.Add(new Data.NodesStruct(Convert.ToDouble(nodeId), nodeLat, nodeLon, streetNames));
                     }
 
                     this.crossroadsAmount++;
 
-                    foreach (string crossroad in ways)
+                    foreach (string street in ways)
                     {
-                        if (!this.cityStreets.Contains(crossroad))
+                        if (!this.cityStreets.Contains(street))
                         {
-                            this.cityStreets.Add(crossroad);
+                            this.cityStreets.Add(street);
                             this.streetPoints.Add("[" + nodeId + "]");
                         }
                         else
                         {
-                            this.streetPoints[this.cityStreets.IndexOf(crossroad)] += "[" + nodeId + "]";
+                            this.streetPoints[this.cityStreets.IndexOf(street)] += "[" + nodeId + "]";
                         }
                     }
                 }
@@ -241,9 +237,7 @@ namespace СityDelivery
                 {
                     for (int i = 0; i < this.nodesListTemp.Count; i++)
                     {
-                        Data.NodesStruct tempData = this.nodesListTemp[i];
-
-                        if (Convert.ToDouble(parentNode.Attributes[0].Value) == tempData.NodeId)
+                        if (Convert.ToDouble(parentNode.Attributes[0].Value) == this.nodesListTemp[i].NodeId)
                         {
                             Data.warehouse = i;
                         }
@@ -254,9 +248,7 @@ namespace СityDelivery
                 {
                     for (int i = 0; i < this.nodesListTemp.Count; i++)
                     {
-                        Data.NodesStruct tempData = this.nodesListTemp[i];
-
-                        if (Convert.ToDouble(parentNode.Attributes[0].Value) == tempData.NodeId)
+                        if (Convert.ToDouble(parentNode.Attributes[0].Value) == this.nodesListTemp[i].NodeId)
                         {
                             // A node tagged as branch twice is added twice.
                             Shops.Add(i);
