@@ -23,10 +23,10 @@ namespace СityDelivery
     /// <summary>
     /// Starts out null, unlike the lists below, and must be assigned before use.
     /// </summary>
-    public static System.Collections.Generic.List<int> Shops;
-    public static System.Collections.Generic.List<NodesStruct> nodesList = new System.Collections.Generic.List<NodesStruct>();
-    public static System.Collections.Generic.List<pathDescriptionStruct> pathList = new System.Collections.Generic.List<pathDescriptionStruct>();
-    public static System.Collections.Generic.List<shopsInfo> shopsInfoList = new System.Collections.Generic.List<shopsInfo>();
+    public static List<int> Shops;
+    public static List<NodesStruct> nodesList = new List<NodesStruct>();
+    public static List<pathDescriptionStruct> pathList = new List<pathDescriptionStruct>();
+    public static List<shopsInfo> shopsInfoList = new List<shopsInfo>();
     /// <summary>
     /// Структура для хранения узлов с их свойствами : id, latitude, longitude, streetArray для работы с таблицой nodesList
     /// </summary>
@@ -49,11 +49,10 @@ namespace СityDelivery
         // Several streets come in one string separated by '%'. A string without '%' gives a
         // one-element array, and an empty string gives an array holding one empty string. A null
         // string throws here.
-        String[] cutStreetArray = streetArray.Split('%');
         this.nodeId = nodeId;
         this.nodeLat = nodeLat;
         this.nodeLon = nodeLon;
-        this.streetArray = cutStreetArray;
+        this.streetArray = streetArray.Split('%');
       }
 
       /// <summary>
@@ -65,7 +64,7 @@ namespace СityDelivery
         {
           // The stored array itself is returned, so changing its elements also changes this node's
           // street list.
-          return streetArray;
+          return this.streetArray;
         }
       }
       /// <summary>
@@ -203,27 +202,27 @@ namespace СityDelivery
     /// <param name="lon2">Долгота(longitude) конечного узла </param>
     public static int CalculateWeights(double lat1, double lon1, double lat2, double lon2)
     {
-      double arcA, arcA1, arcB, arcB1, arcC, arcC2;
+      double x1, x2, y1, y2, z1, z2;
       // Degrees-to-radians factor. Both coordinates are taken in degrees.
-      const double d = 0.0174532925;
+      const double degreesToRadians = 0.0174532925;
       // Equatorial Earth radius in metres, so the result is in metres. For example, one degree of
       // longitude along the equator gives 6378137 * 0.0174532925, about 111319.
-      const double rad = 6378137;
+      const double earthRadius = 6378137;
       // Each point becomes a unit vector on the sphere. The dot product of the two vectors is the
       // cosine of the central angle between them.
-      arcA = Math.Cos(d * lat1) * Math.Cos(d * lon1);
-      arcA1 = Math.Cos(d * lat2) * Math.Cos(d * lon2);
-      arcB = Math.Cos(d * lat1) * Math.Sin(d * lon1);
-      arcB1 = Math.Cos(d * lat2) * Math.Sin(d * lon2);
-      arcC = Math.Sin(d * lat1);
-      arcC2 = Math.Sin(d * lat2);
+      x1 = Math.Cos(degreesToRadians * lat1) * Math.Cos(degreesToRadians * lon1);
+      x2 = Math.Cos(degreesToRadians * lat2) * Math.Cos(degreesToRadians * lon2);
+      y1 = Math.Cos(degreesToRadians * lat1) * Math.Sin(degreesToRadians * lon1);
+      y2 = Math.Cos(degreesToRadians * lat2) * Math.Sin(degreesToRadians * lon2);
+      z1 = Math.Sin(degreesToRadians * lat1);
+      z2 = Math.Sin(degreesToRadians * lat2);
       // Rounding can push the dot product slightly past 1 for identical or very close points, and
       // Math.Acos then returns NaN. The clamp keeps the result at 0 instead, so Convert.ToInt32
       // does not throw on NaN.
-      double cosAngle = Math.Max(-1.0, Math.Min(1.0, arcA * arcA1 + arcB * arcB1 + arcC * arcC2));
+      double cosAngle = Math.Max(-1.0, Math.Min(1.0, x1 * x2 + y1 * y2 + z1 * z2));
       // Convert.ToInt32 rounds to the nearest whole metre, with ties going to the even value. Two
       // identical points return 0.
-      return Convert.ToInt32(rad * Math.Acos(cosAngle));
+      return Convert.ToInt32(earthRadius * Math.Acos(cosAngle));
     }
 
 
