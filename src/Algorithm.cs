@@ -279,7 +279,7 @@ namespace СityDelivery
                 // no earlier one to swap with, so a miss there ends the search.
                 if (timeStamp > Data.shopsInfoList[i].ShopTime && i == 0)
                 {
-                    System.Windows.Forms.MessageBox.Show("Нет решения (в один из магазинов никак не успеть)", "Неудача");
+                    MessageBox.Show("Нет решения (в один из магазинов никак не успеть)", "Неудача");
                     return;
                 }
                 else

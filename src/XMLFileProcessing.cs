@@ -38,7 +38,7 @@ namespace СityDelivery
         {
             if (XMLFile == null)
             {
-                throw new System.SystemException();
+                throw new SystemException();
             }
 
             XmlNodeList nodes = XMLFile.SelectNodes("osm/node");
@@ -186,14 +186,14 @@ namespace СityDelivery
         /// <summary>
         /// Поиск данных о перекрестках на одной улице.
         /// </summary>
-        /// <param name="nodesListTemp1">Данные о перекрестке 1.</param>
-        /// <param name="nodesListTemp2">Данные о перекрестке 2.</param>
+        /// <param name="crossroad1">Данные о перекрестке 1.</param>
+        /// <param name="crossroad2">Данные о перекрестке 2.</param>
         /// <returns>Возвращается true если улицы найдены и равны, false в ином случае.</returns>
-        public bool findMatchingStreets(Data.NodesStruct nodesListTemp1, Data.NodesStruct nodesListTemp2)
+        public bool findMatchingStreets(Data.NodesStruct crossroad1, Data.NodesStruct crossroad2)
         {
-            foreach (string street1 in nodesListTemp1.StreetArray)
+            foreach (string street1 in crossroad1.StreetArray)
             {
-                foreach (string street2 in nodesListTemp2.StreetArray)
+                foreach (string street2 in crossroad2.StreetArray)
                 {
                     // Case-sensitive ordinal comparison; the first common name is enough.
                     if (street1.Equals(street2))
@@ -215,7 +215,7 @@ namespace СityDelivery
         {
             if (XMLFile == null)
             {
-                throw new System.SystemException();
+                throw new SystemException();
             }
 
             // Must run after StartFileScanning, because usage points are looked up in
